@@ -181,23 +181,23 @@ namespace Test
                 {
                     // The column is chosen by Column.Index, not by name, so reordering or
                     // inserting columns changes which checkbox is hidden. Each department maps to
-                    // one index: Dev Tools 1, HR 0, Accounts 2, Development 3.
-                    if (e.Cell.Column.Index == 1)
+                    // one index: Dev Tools 5, HR 4, Accounts 6, Development 7.
+                    if (e.Cell.Column.Index == 5)
                         c.Visibility = System.Windows.Visibility.Hidden;
                 }
                 if ((e.Cell.Row.DataItem as Employee).Department == "HR")
                 {
-                    if (e.Cell.Column.Index == 0)
+                    if (e.Cell.Column.Index == 4)
                         c.Visibility = System.Windows.Visibility.Hidden;
                 }
                 if ((e.Cell.Row.DataItem as Employee).Department == "Accounts")
                 {
-                    if (e.Cell.Column.Index == 2)
+                    if (e.Cell.Column.Index == 6)
                         c.Visibility = System.Windows.Visibility.Hidden;
                 }
                 if ((e.Cell.Row.DataItem as Employee).Department == "Development")
                 {
-                    if (e.Cell.Column.Index == 3)
+                    if (e.Cell.Column.Index == 7)
                         c.Visibility = System.Windows.Visibility.Hidden;
                 }
             }
