@@ -49,6 +49,7 @@ namespace C1.WPF.DataGrid
             rows.Clear();
             Grid grid = new Grid();
             PropertyInfo[] properties = null;
+            DataGridColumn[] columns = null;
             foreach (object item in itemsSource ?? new object[0])
             {
                 if (properties == null)
@@ -56,9 +57,11 @@ namespace C1.WPF.DataGrid
                     // Columns follow the first item's public properties in declared order.
                     properties = item.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
                         .OrderBy(p => p.MetadataToken).ToArray();
+                    columns = new DataGridColumn[properties.Length];
                     grid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
                     for (int i = 0; i < properties.Length; i++)
                     {
+                        columns[i] = new DataGridColumn { Index = i };
                         grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
                         Border header = new Border
                         {
@@ -90,7 +93,7 @@ namespace C1.WPF.DataGrid
                     {
                         Presenter = presenter,
                         Row = row,
-                        Column = new DataGridColumn { Index = i }
+                        Column = columns[i]
                     };
                     presenter.Loaded += (sender, e) => OnLoadedCellPresenter(cell);
                     Grid.SetRow(presenter, rows.Count);
