@@ -163,7 +163,8 @@ namespace Test
 
         /// <summary>
         /// Runs for each cell presenter as the grid loads it, and hides the checkbox in one column
-        /// for four departments. Only Visibility is set here, and only ever to Hidden.
+        /// for four departments. Only Visibility is set here: the grid may hand a presenter that
+        /// has shown another row, so each checkbox is made visible before it may be hidden.
         /// </summary>
         private void C1DataGrid_LoadedCellPresenter(object sender, DataGridCellEventArgs e)
         {
@@ -172,6 +173,7 @@ namespace Test
             if (e.Cell.Presenter.Content != null && e.Cell.Presenter.Content is CheckBox)
             {
                 CheckBox c = e.Cell.Presenter.Content as CheckBox;
+                c.Visibility = System.Windows.Visibility.Visible;
                 // Department is compared as an exact, case-sensitive string, so "Dev Tools" and
                 // "Development" are separate cases. A department matching none of the four
                 // branches keeps every checkbox. The cast assumes every row is bound to an
