@@ -141,23 +141,23 @@ namespace Test
             {
                 // A new Style is built for each row, so changing one row's style does not touch
                 // the others.
-                Style stay = new Style(typeof(DataGridCellPresenter));
+                Style style = new Style(typeof(DataGridCellPresenter));
                 // Each block of eight sample rows starts on an even index, because 8 × k is even.
                 // So Alan, Carter, Elias and Grant are always indigo, and Brian, Dana, Fiona and
                 // Hugo are always red.
                 if (i % 2 == 0)
                 {
-                    stay.Setters.Add(new Setter(DataGridCellPresenter.BackgroundProperty, Brushes.Indigo));
-                    stay.Setters.Add(new Setter(DataGridCellPresenter.ForegroundProperty, Brushes.White));
+                    style.Setters.Add(new Setter(DataGridCellPresenter.BackgroundProperty, Brushes.Indigo));
+                    style.Setters.Add(new Setter(DataGridCellPresenter.ForegroundProperty, Brushes.White));
                 }
                 else
                 {
-                    stay.Setters.Add(new Setter(DataGridCellPresenter.BackgroundProperty, Brushes.IndianRed));
-                    stay.Setters.Add(new Setter(DataGridCellPresenter.ForegroundProperty, Brushes.White));
+                    style.Setters.Add(new Setter(DataGridCellPresenter.BackgroundProperty, Brushes.IndianRed));
+                    style.Setters.Add(new Setter(DataGridCellPresenter.ForegroundProperty, Brushes.White));
                 }
                 // Setting CellStyle on the row applies the colours to every cell presenter in that
                 // row.
-                c1DataGrid.Rows[i].CellStyle = stay;
+                c1DataGrid.Rows[i].CellStyle = style;
             }
         }
 
